@@ -1,0 +1,114 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+namespace SudokuSolver
+{
+    public class Form2 : Form
+    {
+        public Form2()
+        {
+            //
+            // The InitializeComponent() call is required for Windows Forms designer support.
+            //
+            InitializeComponent();
+
+            m_SudokuBoard = new SudokuBoard();
+
+        }
+
+    	private System.ComponentModel.IContainer components;
+    	private SudokuBoard m_SudokuBoard = new SudokuBoard();
+    	void Form2_Load(object sender, EventArgs e)
+    	{
+            
+            int i1_X = 4;
+            int i1_Y = 4;
+
+            double i1_Width = 450;
+            double i1_Length = 450;
+
+            //Condition That Works With Squares
+            if (i1_Width > i1_Length)
+            {
+                // The board is kept square by using the smaller side.
+                i1_Width = i1_Length;
+            }
+            // This replaces the board made in the constructor with one configured by Set, which
+            // Paint then draws.
+            m_SudokuBoard = new SudokuBoard();
+            m_SudokuBoard.Set(i1_Width, 6, 2, new Point(Convert.ToDouble(i1_X), Convert.ToDouble(i1_Y)));
+            //Textbox Construction
+            for (int RowCount = 0; RowCount < 9; RowCount++)
+            {
+                for (int ColumnCount = 0; ColumnCount < 9; ColumnCount++) 
+                {
+                    //Control Group
+                    Box T1_box = m_SudokuBoard.GetInnerBoxByRowAndColumn(RowCount, ColumnCount);
+                    TextBox T1_t = new TextBox();
+                    this.SuspendLayout();
+                    T1_t.BorderStyle = System.Windows.Forms.BorderStyle.None;
+                    T1_t.Font = new System.Drawing.Font("Microsoft Sans Serif", 24F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                    T1_t.Location = new System.Drawing.Point(344, 248);
+                    T1_t.Margin = new System.Windows.Forms.Padding(2);
+                    T1_t.MaxLength = 1;
+                    // Names run from "t11" to "t99" as 1-based row then column.
+                    T1_t.Name = "t" + Convert.ToString(RowCount + 1) + Convert.ToString(ColumnCount + 1);
+                    T1_t.ShortcutsEnabled = false;
+                    T1_t.Size = new System.Drawing.Size(37, 37);
+                    T1_t.TabIndex = 4;
+                    T1_t.Text = "7";
+                    T1_t.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+                    T1_t.WordWrap = false;
+                    this.Controls.Add(T1_t);
+                    this.ResumeLayout(false);
+                    this.PerformLayout();
+                    // Single-line text boxes keep a font-derived height, so Multiline lets
+                    // SetBounds below give each box the full cell height.
+                    T1_t.Multiline = true;
+                    
+                    // Abs keeps the height positive whichever corner has the larger y.
+                    // Convert.ToInt16 rounds to the nearest even integer and throws beyond 32767.
+                    int Convert16_i1_Height = Convert.ToInt16((Math.Abs(-T1_box.BottomRight.y + T1_box.TopLeft.y))) ;
+                    int Convert16_i1_Length = Convert.ToInt16((Math.Abs(-T1_box.BottomRight.x + T1_box.TopLeft.x))) ;
+                    // These bounds replace the Location and Size set above, fitting the box inside
+                    // its cell.
+                    T1_t.SetBounds(Convert.ToInt16((T1_box.TopLeft.x)), Convert.ToInt16((T1_box.TopLeft.y)), Convert16_i1_Length, Convert16_i1_Height);
+                }
+            }
+
+      
+            
+
+        }
+
+    	void SudokuForm_Paint(object sender, PaintEventArgs e)
+        {
+            m_SudokuBoard.Draw(e.Graphics);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+		void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // Form2
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(724, 533);
+            this.Name = "Form2";
+            this.Text = "Form2";
+            Load += new System.EventHandler(Form2_Load);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.SudokuForm_Paint);
+            this.ResumeLayout(false);
+        }
+    }
+}
