@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Text;
 using System.Windows.Forms;
 namespace SudokuSolver
 {
@@ -19,6 +20,7 @@ namespace SudokuSolver
 
     	private System.ComponentModel.IContainer components;
     	private SudokuBoard m_SudokuBoard = new SudokuBoard();
+    	private System.Windows.Forms.Button SolveButton;
     	void Form2_Load(object sender, EventArgs e)
     	{
             
@@ -57,7 +59,7 @@ namespace SudokuSolver
                     T1_t.ShortcutsEnabled = false;
                     T1_t.Size = new System.Drawing.Size(37, 37);
                     T1_t.TabIndex = 4;
-                    T1_t.Text = "7";
+                    T1_t.Text = "";
                     T1_t.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
                     T1_t.WordWrap = false;
                     this.Controls.Add(T1_t);
@@ -82,6 +84,31 @@ namespace SudokuSolver
 
         }
 
+    	void SolveButton_Click(object sender, EventArgs e)
+        {
+            // Cells are read row by row, from t11 to t99; an empty cell is a blank.
+            StringBuilder Puzzle = new StringBuilder();
+
+            for (int k = 0; k < 81; k++)
+            {
+                string Text = this.Controls["t" + Convert.ToString(k / 9 + 1) + Convert.ToString(k % 9 + 1)].Text;
+                Puzzle.Append(Text == "" ? "0" : Text);
+            }
+
+            string Solution = new SolverX().Solve(Puzzle.ToString());
+
+            // SolverX returns "" after it has shown the error, and the cells then stay as they are.
+            if (Solution == "")
+            {
+                return;
+            }
+
+            for (int k = 0; k < 81; k++)
+            {
+                this.Controls["t" + Convert.ToString(k / 9 + 1) + Convert.ToString(k % 9 + 1)].Text = Convert.ToString(Solution[k]);
+            }
+        }
+
     	void SudokuForm_Paint(object sender, PaintEventArgs e)
         {
             m_SudokuBoard.Draw(e.Graphics);
@@ -97,13 +124,25 @@ namespace SudokuSolver
         }
 		void InitializeComponent()
         {
+            this.SolveButton = new System.Windows.Forms.Button();
             this.SuspendLayout();
+            // 
+            // SolveButton
+            // 
+            this.SolveButton.Location = new System.Drawing.Point(480, 4);
+            this.SolveButton.Name = "SolveButton";
+            this.SolveButton.Size = new System.Drawing.Size(75, 23);
+            this.SolveButton.TabIndex = 0;
+            this.SolveButton.Text = "Solve";
+            this.SolveButton.UseVisualStyleBackColor = true;
+            this.SolveButton.Click += new System.EventHandler(this.SolveButton_Click);
             // 
             // Form2
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(724, 533);
+            this.Controls.Add(this.SolveButton);
             this.Name = "Form2";
             this.Text = "Form2";
             Load += new System.EventHandler(Form2_Load);
