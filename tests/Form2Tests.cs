@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -26,6 +27,36 @@ namespace SudokuSolver.Tests
                         Assert.Equal(Expected, Cell.Bounds);
                     }
                 }
+            }
+        }
+
+        [Fact]
+        public void SolveFillsEveryCellWithTheSolution()
+        {
+            string Puzzle = SolverXTests.Puzzle;
+
+            using (Form2 Window = new Form2())
+            {
+                Window.Show();
+
+                // Only the givens are typed; the blanks stay as the window made them.
+                for (int k = 0; k < 81; k++)
+                {
+                    if (Puzzle[k] != '0')
+                    {
+                        Window.Controls["t" + (k / 9 + 1) + (k % 9 + 1)].Text = Puzzle[k].ToString();
+                    }
+                }
+
+                ((Button)Window.Controls["SolveButton"]).PerformClick();
+
+                StringBuilder Cells = new StringBuilder();
+                for (int k = 0; k < 81; k++)
+                {
+                    Cells.Append(Window.Controls["t" + (k / 9 + 1) + (k % 9 + 1)].Text);
+                }
+
+                Assert.Equal(SolverXTests.Solution, Cells.ToString());
             }
         }
     }
