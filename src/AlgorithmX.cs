@@ -178,9 +178,8 @@ namespace SudokuSolver
                 Answer.Add(CurrentlySelectedRow);
             }            
 
-            // No 1 remains among live rows and columns, which counts as solved here; with no
-            // columns left the check is also true.
-            if (this.IsEmpty())
+            // Every column is covered, so the rows chosen on this path are an exact cover.
+            if (this.Columns.Count == 0)
             {
                 Answer[0] = 1;
                 return Answer;
@@ -365,7 +364,7 @@ namespace SudokuSolver
             }
 
             // With no live columns this leaves 999 and returns -1; Solve reaches here only when
-            // IsEmpty was false, so a live column exists.
+            // a column is left, so a live column exists.
             LeastAmountOfOnes =  SelectedCount;
             return ResultingColumn;
         }
