@@ -91,8 +91,8 @@ namespace SudokuSolver
 
             for (int k = 0; k < 81; k++)
             {
-                string Text = this.Controls["t" + Convert.ToString(k / 9 + 1) + Convert.ToString(k % 9 + 1)].Text;
-                Puzzle.Append(Text == "" ? "0" : Text);
+                string CellText = this.Controls["t" + Convert.ToString(k / 9 + 1) + Convert.ToString(k % 9 + 1)].Text;
+                Puzzle.Append(CellText == "" ? "0" : CellText);
             }
 
             string Solution = new SolverX().Solve(Puzzle.ToString());
