@@ -24,58 +24,58 @@ namespace SudokuSolver
     	void Form2_Load(object sender, EventArgs e)
     	{
             
-            int i1_X = 4;
-            int i1_Y = 4;
+            int BoardX = 4;
+            int BoardY = 4;
 
-            double i1_Width = 450;
-            double i1_Length = 450;
+            double BoardWidth = 450;
+            double BoardLength = 450;
 
             //Condition That Works With Squares
-            if (i1_Width > i1_Length)
+            if (BoardWidth > BoardLength)
             {
                 // The board is kept square by using the smaller side.
-                i1_Width = i1_Length;
+                BoardWidth = BoardLength;
             }
             // This replaces the board made in the constructor with one configured by Set, which
             // Paint then draws.
             m_SudokuBoard = new SudokuBoard();
-            m_SudokuBoard.Set(i1_Width, 6, 2, new Point(Convert.ToDouble(i1_X), Convert.ToDouble(i1_Y)));
+            m_SudokuBoard.Set(BoardWidth, 6, 2, new Point(BoardX, BoardY));
             //Textbox Construction
             for (int RowCount = 0; RowCount < 9; RowCount++)
             {
                 for (int ColumnCount = 0; ColumnCount < 9; ColumnCount++) 
                 {
                     //Control Group
-                    Box T1_box = m_SudokuBoard.GetInnerBoxByRowAndColumn(RowCount, ColumnCount);
-                    TextBox T1_t = new TextBox();
+                    Box CellBox = m_SudokuBoard.GetInnerBoxByRowAndColumn(RowCount, ColumnCount);
+                    TextBox CellTextBox = new TextBox();
                     this.SuspendLayout();
-                    T1_t.BorderStyle = System.Windows.Forms.BorderStyle.None;
-                    T1_t.Font = new System.Drawing.Font("Microsoft Sans Serif", 24F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-                    T1_t.Location = new System.Drawing.Point(344, 248);
-                    T1_t.Margin = new System.Windows.Forms.Padding(2);
-                    T1_t.MaxLength = 1;
+                    CellTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+                    CellTextBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 24F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                    CellTextBox.Location = new System.Drawing.Point(344, 248);
+                    CellTextBox.Margin = new System.Windows.Forms.Padding(2);
+                    CellTextBox.MaxLength = 1;
                     // Names run from "t11" to "t99" as 1-based row then column.
-                    T1_t.Name = "t" + Convert.ToString(RowCount + 1) + Convert.ToString(ColumnCount + 1);
-                    T1_t.ShortcutsEnabled = false;
-                    T1_t.Size = new System.Drawing.Size(37, 37);
-                    T1_t.TabIndex = 4;
-                    T1_t.Text = "";
-                    T1_t.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-                    T1_t.WordWrap = false;
-                    this.Controls.Add(T1_t);
+                    CellTextBox.Name = "t" + Convert.ToString(RowCount + 1) + Convert.ToString(ColumnCount + 1);
+                    CellTextBox.ShortcutsEnabled = false;
+                    CellTextBox.Size = new System.Drawing.Size(37, 37);
+                    CellTextBox.TabIndex = 4;
+                    CellTextBox.Text = "";
+                    CellTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+                    CellTextBox.WordWrap = false;
+                    this.Controls.Add(CellTextBox);
                     this.ResumeLayout(false);
                     this.PerformLayout();
                     // Single-line text boxes keep a font-derived height, so Multiline lets
                     // SetBounds below give each box the full cell height.
-                    T1_t.Multiline = true;
+                    CellTextBox.Multiline = true;
                     
                     // Abs keeps the height positive whichever corner has the larger y.
                     // Convert.ToInt16 rounds to the nearest even integer and throws beyond 32767.
-                    int Convert16_i1_Height = Convert.ToInt16((Math.Abs(-T1_box.BottomRight.y + T1_box.TopLeft.y))) ;
-                    int Convert16_i1_Length = Convert.ToInt16((Math.Abs(-T1_box.BottomRight.x + T1_box.TopLeft.x))) ;
+                    int CellHeight = Convert.ToInt16(Math.Abs(-CellBox.BottomRight.y + CellBox.TopLeft.y));
+                    int CellWidth = Convert.ToInt16(Math.Abs(-CellBox.BottomRight.x + CellBox.TopLeft.x));
                     // These bounds replace the Location and Size set above, fitting the box inside
                     // its cell.
-                    T1_t.SetBounds(Convert.ToInt16((T1_box.TopLeft.x)), Convert.ToInt16((T1_box.TopLeft.y)), Convert16_i1_Length, Convert16_i1_Height);
+                    CellTextBox.SetBounds(Convert.ToInt16(CellBox.TopLeft.x), Convert.ToInt16(CellBox.TopLeft.y), CellWidth, CellHeight);
                 }
             }
 
