@@ -109,7 +109,7 @@ namespace SudokuSolver
             }
         }
 
-    	void SudokuForm_Paint(object sender, PaintEventArgs e)
+    	void Form2_Paint(object sender, PaintEventArgs e)
         {
             m_SudokuBoard.Draw(e.Graphics);
         }
@@ -146,7 +146,7 @@ namespace SudokuSolver
             this.Name = "Form2";
             this.Text = "Form2";
             Load += new System.EventHandler(Form2_Load);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.SudokuForm_Paint);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.Form2_Paint);
             this.ResumeLayout(false);
         }
     }
