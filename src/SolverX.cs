@@ -90,29 +90,29 @@ namespace SudokuSolver
                 offsets.Add(315);
 
 
-                int line, cell;
+                int Digit, Row;
                 List<int> Constraints;
 
-                // line is the digit index 0 to 8, cell the grid row and k the grid column. Row
-                // index is 81*digit+9*row+column, e.g. digit 5 at row 2, column 3 gives
+                // Digit is the digit index 0 to 8, Row the grid row and k the grid column. The
+                // matrix row R is 81*digit+9*row+column, e.g. digit 5 at row 2, column 3 gives
                 // 81*4+18+3=345.
-                for (line = 0; line < 9; line++)
+                for (Digit = 0; Digit < 9; Digit++)
                 {
-                    for (cell = 0; cell < 9; cell++)
+                    for (Row = 0; Row < 9; Row++)
                     {
                         for (k = 0; k < 9; k++)
                         {
                             Constraints = new List<int>();
-                            Constraints.Add(offsets[0] + cell * 9 + k);
-                            Constraints.Add(offsets[1] + line + cell * 9);
-                            Constraints.Add(offsets[2] + line + k * 9);
-                            int groupnumber = GetGroupNumber(cell, k);
+                            Constraints.Add(offsets[0] + Row * 9 + k);
+                            Constraints.Add(offsets[1] + Digit + Row * 9);
+                            Constraints.Add(offsets[2] + Digit + k * 9);
+                            int groupnumber = GetGroupNumber(Row, k);
 
                             // One constraint per block per digit; e.g. digit index 4 in block 5 is
                             // column 243+45+4=292.
-                            Constraints.Add(offsets[3 + groupnumber] + line);
+                            Constraints.Add(offsets[3 + groupnumber] + Digit);
 
-                            int R = 81 * line + cell * 9 + k;
+                            int R = 81 * Digit + Row * 9 + k;
 
                             for (int s = 0; s < Constraints.Count; s++)
                             {
