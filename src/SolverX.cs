@@ -17,7 +17,7 @@ namespace SudokuSolver
         {
             // GroupNumber 0 to 8 maps to a 3x3 block; for example 5 gives c=1, r=2, so the block
             // spans rows 3 to 5 and columns 6 to 8.
-            int c = Convert.ToInt32(GroupNumber / 3);
+            int c = GroupNumber / 3;
             int r = GroupNumber - c * 3;
 
             c *= 3;
