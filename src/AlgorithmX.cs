@@ -378,11 +378,9 @@ namespace SudokuSolver
         {
             List<int> Answer = new List<int>();
 
-            int C = ColumnIndex;
-
             for (int i = 0; i < Rows.Count; i++)
             {
-                if (Grid[Rows[i], C] == true)
+                if (Grid[Rows[i], ColumnIndex] == true)
                 {
                     Answer.Add(Rows[i]);
                 }
@@ -400,11 +398,9 @@ namespace SudokuSolver
         {
             List<int> Answer = new List<int>();
 
-            int R = RowIndex;
-
             for (int i = 0; i < Columns.Count; i++)
             {
-                if (Grid[R, Columns[i]] == true)
+                if (Grid[RowIndex, Columns[i]] == true)
                 {
                     Answer.Add(Columns[i]);
                 }
